@@ -1,0 +1,127 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using System.Runtime.InteropServices;
+using eMeta;
+using EM;
+
+namespace IDControls
+{
+    /// <summary>
+    /// RichTextBox carrying object and class IDs; mouse-move and hover events go to the attached
+    /// message processor.
+    /// </summary>
+    public class IDRichTextBox : RichTextBox,IIdControl
+    {
+        private IDControlParameter _parameter = null;
+        [Browsable(false)]
+        public IDControlParameter Parameter
+        {
+            get
+            {
+                // Created on first access and reused afterwards.
+                if (_parameter == null)
+                    _parameter = new IDControlParameter(this);
+                return _parameter;
+            }
+        }
+        private IMessageProcesser _processer = null;
+        public void AttachMessageProcesser(IMessageProcesser _processer)
+        {
+            // A null processor keeps the current one and its handlers.
+            if (_processer == null)
+                return;
+            this._processer = _processer;
+
+            // Remove-then-add keeps one subscription per handler when the same processor is
+            // attached again.
+            this.MouseMove -= new MouseEventHandler(this._processer.IdControlMouseMove);
+            this.MouseMove += new MouseEventHandler(this._processer.IdControlMouseMove);
+            this.MouseHover -= new EventHandler(this._processer.IdControlMouseHover);
+            this.MouseHover += new EventHandler(this._processer.IdControlMouseHover);
+            // Lets the processor change this control's hover delay.
+            this._processer.OnSetHoverTime -= new IDControlParameter.SetHoverTimeHander(SetHoverTime);
+            this._processer.OnSetHoverTime += new IDControlParameter.SetHoverTimeHander(SetHoverTime);
+        }
+
+        private long _objectid;
+        [Browsable(false)]
+        public long ObjectId
+        {
+            get { return _objectid; }
+            set { _objectid = value; }
+        }
+
+        private long classId;
+        [Browsable(false)]
+        public long ClassId
+        {
+            get { return classId; }
+            set { classId = value; }
+        }
+
+        [Browsable(false)]
+        public string ClassName
+        {
+            get { return ControlNameTool.GetClassName(this.Name); }
+        }
+        [Browsable(false)]
+        public string PropertyName
+        {
+            get { return ControlNameTool.GetPropertyName(this.Name); }
+        }
+
+        string toolTipText;
+        public string ToolTipText
+        {
+            get { return toolTipText; }
+            set { toolTipText = value; }
+        }
+
+        #region IIDListControl 成员
+        /// <summary>
+        /// Hover delay in milliseconds, used as dwHoverTime.
+        /// </summary>
+        private int hoverTime = 400;
+        public void SetHoverTime(int hoverTime)
+        {
+            this.hoverTime = hoverTime;
+        }
+
+
+        public int HoverTime
+        {
+            get
+            {
+                return hoverTime;
+            }
+            set
+            {
+                SetHoverTime(value);
+            }
+        }
+
+        [DllImport("comctl32.dll")]
+        static extern bool _TrackMouseEvent(TRACKMOUSEEVENT tme);
+        private bool CustomTrackMouseEvent(IntPtr handle)
+        {
+            TRACKMOUSEEVENT dd = new TRACKMOUSEEVENT();
+            dd.dwFlags = 0x00000001;//通知WM_MOUSEHOVER消息
+            dd.hwndTrack = handle;
+            dd.dwHoverTime =hoverTime;
+            
+            return _TrackMouseEvent(dd);
+        }
+        /// <summary>
+        /// Hover tracking ends after each WM_MOUSEHOVER, so it is re-armed on every move.
+        /// </summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            this.CustomTrackMouseEvent(this.Handle);
+            base.OnMouseMove(e);
+        }
+        #endregion
+
+    }
+}
