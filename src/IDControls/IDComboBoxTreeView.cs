@@ -1,8 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using EM;
-using eMeta;
-using LCLControl;
 using IIdItemControl = IDControls.IIdItemControl;
 
 namespace IDControls

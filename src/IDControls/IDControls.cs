@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using IDControls;
-using EnterpriseStudio.Commonable;
 using System.Runtime.InteropServices;
 using System.Windows.Forms.Samples;
 

@@ -2,9 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using EM;
-using eMeta;
-using LCLControl;
 
 namespace IDControls
 {

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using System.Runtime.InteropServices;
-using eMeta;
-using EM;
 
 namespace IDControls
 {

@@ -161,6 +161,7 @@ namespace IDControls
 
         private void buttonSum_Click(object sender, EventArgs e)
         {
+            SumData();
             DoSum(ListViewSum);
         }
 
@@ -188,8 +189,8 @@ namespace IDControls
             ListViewItem li = ListViewSum.Items.Add("");
             for (int i = 0; i < ListViewData.Columns.Count; i++)
             {
-                // A new struct starts with IsNumber false.
                 SumStruct ss = new SumStruct();
+                ss.IsNumber = true;
                 foreach (ListViewItem item in ListViewData.Items)
                 {
                     String txt = "";

@@ -1,0 +1,9 @@
+namespace BRIRARIA.Commonable
+{
+    /// <summary>
+    /// An object of a query result.
+    /// </summary>
+    public class BaseObject
+    {
+    }
+}

@@ -1,0 +1,79 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace IDControls
+{
+    /// <summary>
+    /// Combo box whose drop-down shows a tree; choosing a node puts its text into the box.
+    /// </summary>
+    public class ComboBoxTreeView : ComboBox
+    {
+        private const int WM_LBUTTONDOWN = 0x0201;
+        private const int WM_LBUTTONDBLCLK = 0x0203;
+
+        private IDTreeView treeView = new IDTreeView();
+        private ToolStripControlHost treeHost;
+        private ToolStripDropDown dropDown = new ToolStripDropDown();
+
+        public ComboBoxTreeView()
+        {
+            // The box only ever holds the chosen node's text as its one item.
+            DropDownStyle = ComboBoxStyle.DropDownList;
+            treeView.BorderStyle = BorderStyle.None;
+            treeView.AfterSelect += new TreeViewEventHandler(treeView_AfterSelect);
+            treeHost = new ToolStripControlHost(treeView);
+            treeHost.AutoSize = false;
+            treeHost.Margin = Padding.Empty;
+            treeHost.Padding = Padding.Empty;
+            dropDown.Padding = Padding.Empty;
+            dropDown.Items.Add(treeHost);
+        }
+
+        public IDTreeView TreeView
+        {
+            get { return treeView; }
+        }
+
+        /// <summary>
+        /// Shows or closes the tree under the box, in place of the combo box's own list.
+        /// </summary>
+        public new bool DroppedDown
+        {
+            get
+            {
+                return dropDown.Visible;
+            }
+            set
+            {
+                if (!value)
+                {
+                    dropDown.Close();
+                    return;
+                }
+                treeHost.Size = new Size(Width, treeView.ItemHeight * 12);
+                dropDown.Show(this, new Point(0, Height));
+                treeView.Focus();
+            }
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            // A click on the box drops the tree down instead of the combo box's own list.
+            if (m.Msg == WM_LBUTTONDOWN || m.Msg == WM_LBUTTONDBLCLK)
+            {
+                Focus();
+                DroppedDown = !DroppedDown;
+                return;
+            }
+            base.WndProc(ref m);
+        }
+
+        private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            Items.Clear();
+            Items.Add(e.Node.Text);
+            SelectedIndex = 0;
+            DroppedDown = false;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Windows.Forms;
+
+namespace IDControls
+{
+    /// <summary>
+    /// Paging bar whose buttons page through the attached page controller.
+    /// </summary>
+    public class PageTool : UserControl
+    {
+        private ToolStrip toolStrip = new ToolStrip();
+        private ToolStripTextBox textBoxPage = new ToolStripTextBox();
+        private ToolStripButton buttonGo = new ToolStripButton("转到");
+        private ToolStripButton buttonFirst = new ToolStripButton("首页");
+        private ToolStripButton buttonPre = new ToolStripButton("上一页");
+        private ToolStripButton buttonNext = new ToolStripButton("下一页");
+        private ToolStripButton buttonLast = new ToolStripButton("尾页");
+        private IPageControler pageControler = null;
+
+        public PageTool()
+        {
+            toolStrip.Dock = DockStyle.Fill;
+            toolStrip.GripStyle = ToolStripGripStyle.Hidden;
+            toolStrip.Items.AddRange(new ToolStripItem[] {
+                textBoxPage, buttonGo, buttonFirst, buttonPre, buttonNext, buttonLast});
+            this.Controls.Add(toolStrip);
+        }
+
+        public IPageControler PageHandle
+        {
+            get
+            {
+                return pageControler;
+            }
+            set
+            {
+                pageControler = value;
+                if (pageControler == null) return;
+                this.pageControler.PageNumEdit = this.textBoxPage;
+                this.buttonGo.Click -= new EventHandler(pageControler.GoToPage);
+                this.buttonGo.Click += new EventHandler(pageControler.GoToPage);
+                this.buttonFirst.Click -= new EventHandler(pageControler.FirstPage);
+                this.buttonFirst.Click += new EventHandler(pageControler.FirstPage);
+                this.buttonPre.Click -= new EventHandler(pageControler.PrePage);
+                this.buttonPre.Click += new EventHandler(pageControler.PrePage);
+                this.buttonNext.Click -= new EventHandler(pageControler.NextPage);
+                this.buttonNext.Click += new EventHandler(pageControler.NextPage);
+                this.buttonLast.Click -= new EventHandler(pageControler.LastPage);
+                this.buttonLast.Click += new EventHandler(pageControler.LastPage);
+            }
+        }
+    }
+}
