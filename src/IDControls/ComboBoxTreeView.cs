@@ -14,19 +14,22 @@ namespace IDControls
         private IDTreeView treeView = new IDTreeView();
         private ToolStripControlHost treeHost;
         private ToolStripDropDown dropDown = new ToolStripDropDown();
+        private bool closedByClick = false;
 
         public ComboBoxTreeView()
         {
             // The box only ever holds the chosen node's text as its one item.
             DropDownStyle = ComboBoxStyle.DropDownList;
             treeView.BorderStyle = BorderStyle.None;
-            treeView.AfterSelect += new TreeViewEventHandler(treeView_AfterSelect);
+            treeView.NodeMouseClick += new TreeNodeMouseClickEventHandler(treeView_NodeMouseClick);
             treeHost = new ToolStripControlHost(treeView);
             treeHost.AutoSize = false;
+            treeHost.ControlAlign = ContentAlignment.TopLeft;
             treeHost.Margin = Padding.Empty;
             treeHost.Padding = Padding.Empty;
             dropDown.Padding = Padding.Empty;
             dropDown.Items.Add(treeHost);
+            dropDown.Closed += new ToolStripDropDownClosedEventHandler(dropDown_Closed);
         }
 
         public IDTreeView TreeView
@@ -62,13 +65,23 @@ namespace IDControls
             if (m.Msg == WM_LBUTTONDOWN || m.Msg == WM_LBUTTONDBLCLK)
             {
                 Focus();
-                DroppedDown = !DroppedDown;
+                if (!closedByClick)
+                    DroppedDown = !DroppedDown;
+                closedByClick = false;
                 return;
             }
             base.WndProc(ref m);
         }
 
-        private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
+        private void dropDown_Closed(object sender, ToolStripDropDownClosedEventArgs e)
+        {
+            // A click on the box while the tree is down closes the tree before the box sees the
+            // click, which then must not drop it down again.
+            closedByClick = e.CloseReason == ToolStripDropDownCloseReason.AppClicked
+                && ClientRectangle.Contains(PointToClient(Cursor.Position));
+        }
+
+        private void treeView_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             Items.Clear();
             Items.Add(e.Node.Text);

@@ -127,6 +127,7 @@ namespace BRIRARIA.IDControls
             this.buttonNext.Click += new EventHandler(pageControler.NextPage);
             this.buttonLast.Click -= new EventHandler(pageControler.LastPage);
             this.buttonLast.Click += new EventHandler(pageControler.LastPage);
+            this.pageControler.AttatchList(this.listViewData);
 
 
         }
