@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using IDControls;
 using Xunit;
@@ -82,15 +83,17 @@ public class DataViewItemTests
         UI.Raise(item.ValueControl, "OnKeyDown", new KeyEventArgs(Keys.Enter));
         Assert.Equal(new[] { "fill", "check", "query" }, calls);
 
-        var processer = new RecordingProcesser { Refuse = "ShortToFullCode" };
+        var processer = new RecordingProcesser();
         var coded = new DataViewItem { ControlType = ControlType.ct_Code, ClassId = 7 };
         coded.AttachMessageProcesser(processer);
-        UI.Raise(coded.ValueControl, "OnKeyDown", new KeyEventArgs(Keys.Enter));
-        Assert.Equal(new[] { "ShortToFullCode" }, processer.Calls);
-        processer.Refuse = null;
-        processer.Calls.Clear();
-        UI.Raise(coded.ValueControl, "OnKeyDown", new KeyEventArgs(Keys.Enter));
-        Assert.Equal(new[] { "ShortToFullCode", "CodeValidCheck", "CodeQuery" }, processer.Calls);
+        var chain = new[] { "ShortToFullCode", "CodeValidCheck", "CodeQuery" };
+        for (int refused = 0; refused < chain.Length; refused++)
+        {
+            processer.Refuse = chain[refused];
+            processer.Calls.Clear();
+            UI.Raise(coded.ValueControl, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Assert.Equal(chain.Take(refused + 1), processer.Calls);
+        }
 
         var uncoded = new DataViewItem();
         uncoded.AttachMessageProcesser(processer);
