@@ -24,8 +24,8 @@ public class ComboBoxTreeViewTests
             UI.Raise(combo.TreeView, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(child, MouseButtons.Left, 1, 0, 0));
             Assert.Equal("child", combo.Text);
             Assert.False(combo.DroppedDown);
+            AssertForwarded(combo, combo.TreeView);
         }
-        AssertForwarded(combo, combo.TreeView);
     }
 
     [Fact]
@@ -47,8 +47,8 @@ public class ComboBoxTreeViewTests
             UI.Raise(item.TreeView, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(child, MouseButtons.Left, 1, 0, 0));
             Assert.Equal("child", item.Text);
             Assert.False(combo.DroppedDown);
+            AssertForwarded(item, item.TreeView);
         }
-        AssertForwarded(item, item.TreeView);
     }
 
     private static void AssertForwarded(IIdControl control, IDTreeView tree)

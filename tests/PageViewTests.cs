@@ -74,33 +74,35 @@ public class PageViewTests
     [Fact]
     public void HeaderClickSortsThroughTheOrderAndFlipsTheDirection()
     {
-        var view = new PageView();
-        var controler = new TestPageControler { Page = 2 };
-        view.PageHandle = controler;
-        var columns = view.QueryResultColumns;
-        columns[0].Tag = "Code";
-        columns[1].Tag = "Name";
-        UI.Raise(view.QueryResult, "OnColumnClick", new ColumnClickEventArgs(0));
-        Assert.Equal("Code", controler.Order.orderName);
-        Assert.Equal(SequenceType.DESC, controler.Order.sequenceType);
-        string descending = controler.Order.orderSymbol;
-        Assert.Equal("编码" + descending, columns[0].Text);
-        Assert.Equal("FirstPage", controler.Calls.Last());
-        Assert.Equal(1, controler.Page);
+        using (var view = new PageView())
+        {
+            var controler = new TestPageControler { Page = 2 };
+            view.PageHandle = controler;
+            var columns = view.QueryResultColumns;
+            columns[0].Tag = "Code";
+            columns[1].Tag = "Name";
+            UI.Raise(view.QueryResult, "OnColumnClick", new ColumnClickEventArgs(0));
+            Assert.Equal("Code", controler.Order.orderName);
+            Assert.Equal(SequenceType.DESC, controler.Order.sequenceType);
+            string descending = controler.Order.orderSymbol;
+            Assert.Equal("编码" + descending, columns[0].Text);
+            Assert.Equal("FirstPage", controler.Calls.Last());
+            Assert.Equal(1, controler.Page);
 
-        UI.Raise(view.QueryResult, "OnColumnClick", new ColumnClickEventArgs(0));
-        Assert.Equal(SequenceType.ASC, controler.Order.sequenceType);
-        Assert.NotEqual(descending, controler.Order.orderSymbol);
-        Assert.Equal("编码" + controler.Order.orderSymbol, columns[0].Text);
-        UI.Raise(view.QueryResult, "OnColumnClick", new ColumnClickEventArgs(1));
-        Assert.Equal("编码", columns[0].Text);
-        Assert.Equal("名称" + descending, columns[1].Text);
-        Assert.Equal("Name", controler.Order.orderName);
+            UI.Raise(view.QueryResult, "OnColumnClick", new ColumnClickEventArgs(0));
+            Assert.Equal(SequenceType.ASC, controler.Order.sequenceType);
+            Assert.NotEqual(descending, controler.Order.orderSymbol);
+            Assert.Equal("编码" + controler.Order.orderSymbol, columns[0].Text);
+            UI.Raise(view.QueryResult, "OnColumnClick", new ColumnClickEventArgs(1));
+            Assert.Equal("编码", columns[0].Text);
+            Assert.Equal("名称" + descending, columns[1].Text);
+            Assert.Equal("Name", controler.Order.orderName);
 
-        int calls = controler.Calls.Count;
-        UI.Raise(view.QueryResult, "OnColumnClick", new ColumnClickEventArgs(2));
-        Assert.Equal("创建人", columns[2].Text);
-        Assert.Equal(calls, controler.Calls.Count);
+            int calls = controler.Calls.Count;
+            UI.Raise(view.QueryResult, "OnColumnClick", new ColumnClickEventArgs(2));
+            Assert.Equal("创建人", columns[2].Text);
+            Assert.Equal(calls, controler.Calls.Count);
+        }
     }
 
     [Fact]
@@ -132,7 +134,7 @@ public class PageViewTests
             Assert.Equal(new long[] { 3 }, items.Cast<ListViewItem>().Where(i => !i.Checked).Select(i => (long)i.Tag));
 
             UI.Item(view, "SelectAllPage").PerformClick();
-            Assert.False(items.Cast<ListViewItem>().Any(i => i.Checked));
+            Assert.DoesNotContain(items.Cast<ListViewItem>(), i => i.Checked);
             Assert.Empty(view.CheckItemCollect);
         }
     }
@@ -156,12 +158,14 @@ public class PageViewTests
     [Fact]
     public void VisibleOfenToolHidesTheEditTools()
     {
-        var view = new PageView();
-        view.VisibleOfenTool(false);
-        foreach (string name in new[] { "tsbMenu", "tsbBatchDelete", "tsbBatchModify", "selectAll", "UnSelect", "tsbFind", "textBox" })
-            Assert.False(UI.Item(view, name).Available);
-        Assert.True(UI.Item(view, "buttonNext").Available);
-        view.VisibleOfenTool(true);
-        Assert.True(UI.Item(view, "tsbFind").Available);
+        using (var view = new PageView())
+        {
+            view.VisibleOfenTool(false);
+            foreach (string name in new[] { "tsbMenu", "tsbBatchDelete", "tsbBatchModify", "selectAll", "UnSelect", "tsbFind", "textBox" })
+                Assert.False(UI.Item(view, name).Available);
+            Assert.True(UI.Item(view, "buttonNext").Available);
+            view.VisibleOfenTool(true);
+            Assert.True(UI.Item(view, "tsbFind").Available);
+        }
     }
 }

@@ -59,6 +59,14 @@ namespace IDControls
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // The drop-down is a window of its own, not a child of the box.
+            if (disposing)
+                dropDown.Dispose();
+            base.Dispose(disposing);
+        }
+
         protected override void WndProc(ref Message m)
         {
             // A click on the box drops the tree down instead of the combo box's own list.

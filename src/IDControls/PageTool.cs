@@ -19,6 +19,8 @@ namespace IDControls
 
         public PageTool()
         {
+            // Mono sizes a ToolStripTextBox by its text, so the empty box would be 0 wide.
+            textBoxPage.TextBox.MinimumSize = new System.Drawing.Size(50, 0);
             toolStrip.Dock = DockStyle.Fill;
             toolStrip.GripStyle = ToolStripGripStyle.Hidden;
             toolStrip.Items.AddRange(new ToolStripItem[] {

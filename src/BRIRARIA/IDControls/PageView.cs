@@ -28,6 +28,9 @@ namespace BRIRARIA.IDControls
         public PageView()
         {
             InitializeComponent();
+            // Mono sizes a ToolStripTextBox by its text, so the empty boxes would be 0 wide.
+            textBox.TextBox.MinimumSize = new System.Drawing.Size(100, 0);
+            textBoxPage.TextBox.MinimumSize = new System.Drawing.Size(50, 0);
             this.listViewData.afterBatchLoad += new AfterBatchLoad(listViewData_afterBatchLoad);
             listViewData.ColumnClick += new ColumnClickEventHandler(listViewData_ColumnClick);
         }
