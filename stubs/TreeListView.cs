@@ -107,6 +107,8 @@ namespace System.Windows.Forms
             items = new TreeListViewItemCollection(this, null);
             View = View.Details;
             Columns.Add("", 200);
+            // Rows are indented by IndentCount only when the list has small images.
+            SmallImageList = new ImageList();
         }
 
         public new TreeListViewItemCollection Items
