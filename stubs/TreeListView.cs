@@ -40,9 +40,9 @@ namespace System.Windows.Forms
         public TreeListViewItem Add(string text)
         {
             TreeListViewItem item = new TreeListViewItem(text);
-            item.parent = parent;
             items.Add(item);
-            TreeListView owner = TreeListView;
+            // Child rows change only where the parent itself is shown.
+            TreeListView owner = (parent == null ? listView : parent.ListView) as TreeListView;
             if (owner != null) owner.ShowRows();
             return item;
         }
@@ -61,17 +61,10 @@ namespace System.Windows.Forms
         {
             return items.GetEnumerator();
         }
-
-        internal TreeListView TreeListView
-        {
-            get { return parent == null ? listView : parent.TreeListView; }
-        }
     }
 
     public class TreeListViewItem : ListViewItem
     {
-        internal TreeListViewItem parent;
-        internal TreeListView listView;
         private TreeListViewItemCollection items;
 
         public TreeListViewItem(string text) : base(text)
@@ -85,11 +78,6 @@ namespace System.Windows.Forms
         }
 
         public bool IsExpanded { get; internal set; }
-
-        internal TreeListView TreeListView
-        {
-            get { return parent == null ? listView : parent.TreeListView; }
-        }
     }
 
     /// <summary>
@@ -129,10 +117,7 @@ namespace System.Windows.Forms
             BeginUpdate();
             base.Items.Clear();
             foreach (TreeListViewItem item in items)
-            {
-                item.listView = this;
                 AddRows(item, 0);
-            }
             EndUpdate();
         }
 
