@@ -103,6 +103,18 @@ public class DataViewItemTests
     }
 
     [Fact]
+    public void ProcesserAttachedTwiceIsRaisedOnceAndGetsTheItemsMouseMove()
+    {
+        var item = new DataViewItem { ControlType = ControlType.ct_Code };
+        var processer = new RecordingProcesser();
+        item.AttachMessageProcesser(processer);
+        item.AttachMessageProcesser(processer);
+        UI.Raise(item, "OnLeave", EventArgs.Empty);
+        UI.Raise(item, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 1, 1, 0));
+        Assert.Equal(new[] { "Leave", "MouseMove" }, processer.Calls);
+    }
+
+    [Fact]
     public void SideButtonAndAfterSelectCodeReachTheHandlers()
     {
         var item = new DataViewItem { ControlType = ControlType.ct_Reference, ClickForQuery = true };

@@ -24,6 +24,7 @@ public class ListAndTreeTests
         {
             var processer = new RecordingProcesser();
             list.AttachMessageProcesser(processer);
+            list.AttachMessageProcesser(processer);
             UI.Raise(list, "OnMouseMove", UI.Mouse(second.Bounds));
             Assert.Equal("tip", list.ToolTipText);
             UI.Raise(list, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 5, list.Height - 5, 0));
@@ -80,6 +81,12 @@ public class ListAndTreeTests
             root.Expand();
             Assert.Equal(new[] { "MouseMove", "MouseDown", "MouseHover", "AfterExpand" }, processer.Calls);
             Assert.Same(root, processer.LastItem);
+
+            root.ToolTipText = "tip";
+            UI.Raise(tree, "OnMouseMove", UI.Mouse(root.Bounds));
+            Assert.Equal("tip", tree.ToolTipText);
+            UI.Raise(tree, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 5, tree.Height - 5, 0));
+            Assert.Equal("", tree.ToolTipText);
         }
     }
 

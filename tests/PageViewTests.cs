@@ -58,6 +58,10 @@ public class PageViewTests
             Assert.Equal("row10", Selected(view));
             UI.Raise(((ToolStripTextBox)text).TextBox, "OnKeyDown", new KeyEventArgs(Keys.Return));
             Assert.Equal("row1", Selected(view));
+            text.Text = "2";
+            find.PerformClick();
+            find.PerformClick();
+            Assert.Equal("row2", Selected(view));
 
             text.Text = "";
             find.PerformClick();
@@ -67,7 +71,7 @@ public class PageViewTests
             var message = Messages().Single();
             Assert.Equal("未找到 zzz 的相关数据！", message.Controls[0].Text);
             message.Close();
-            Assert.Equal("row1", Selected(view));
+            Assert.Equal("row2", Selected(view));
         }
     }
 

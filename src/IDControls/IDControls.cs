@@ -670,8 +670,7 @@ namespace IDControls
             this.MouseMove +=new MouseEventHandler(_processer.IdControlMouseMove);
             this.MouseHover -=new EventHandler(processer.IdControlMouseHover);
             this.MouseHover +=new EventHandler(processer.IdControlMouseHover);
-            // Leave is added without removing first, so each call to attach adds one more Leave
-            // handler.
+            this.Leave -=new EventHandler(processer.IdControlLeave);
             this.Leave +=new EventHandler(processer.IdControlLeave);
 
             processer.OnSetHoverTime -=new IDControlParameter.SetHoverTimeHander(SetHoverTime);
@@ -782,9 +781,9 @@ namespace IDControls
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
-                // Every mouse move asks for hover tracking again; base.OnMouseMove is not called,
-                // so MouseMove subscribers, the processor among them, are not raised from here.
+                // Every mouse move asks for hover tracking again.
                 CustomTrackMouseEvent(Handle);
+                base.OnMouseMove(e);
         }
 
         public void Clear()

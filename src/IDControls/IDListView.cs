@@ -40,6 +40,7 @@ namespace IDControls
             // keeps one subscription instead of two.
             this.MouseMove -= new MouseEventHandler(this._processer.IdControlMouseMove);
             this.MouseMove += new MouseEventHandler(this._processer.IdControlMouseMove);
+            this.GiveFeedback -= new GiveFeedbackEventHandler(this._processer.IdControlGiveFeedback);
             this.GiveFeedback += new GiveFeedbackEventHandler(this._processer.IdControlGiveFeedback);
             this.MouseDown -= new MouseEventHandler(this._processer.IdControlMouseDown);
             this.MouseDown += new MouseEventHandler(this._processer.IdControlMouseDown);

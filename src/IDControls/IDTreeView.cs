@@ -86,7 +86,8 @@ namespace IDControls
 
         private void IDTreeView_MouseMove(object sender, MouseEventArgs e)
         {
-            
+            TreeNode node = this.GetNodeAt(e.X, e.Y);
+            toolTipText = node != null ? node.ToolTipText : "";
         }
 
         

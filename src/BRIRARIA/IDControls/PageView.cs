@@ -161,8 +161,8 @@ namespace BRIRARIA.IDControls
         private bool FindText(string text)
         {
 
-            // The search resumes after the previous hit. It returns to the top only when the
-            // previous hit was the last row, and otherwise stops at the end of the page.
+            // The search resumes after the previous hit; when no later row matches, it
+            // searches the page once more from the top.
             if (_currentItem == listViewData.Items.Count - 1) _currentItem = -1;
             for (int i = _currentItem + 1; i < listViewData.Items.Count; i++)
             {
@@ -179,6 +179,7 @@ namespace BRIRARIA.IDControls
                     }
                 }
             }
+            if (_currentItem >= 0) { _currentItem = -1; return FindText(text); }
             return false;
         }
 
