@@ -163,7 +163,6 @@ namespace BRIRARIA.IDControls
 
             // The search resumes after the previous hit; when no later row matches, it
             // searches the page once more from the top.
-            if (_currentItem == listViewData.Items.Count - 1) _currentItem = -1;
             for (int i = _currentItem + 1; i < listViewData.Items.Count; i++)
             {
                 ListViewItem item = listViewData.Items[i];
