@@ -27,6 +27,8 @@ public class DataViewItemTests
         }
 
         item.ControlType = ControlType.ct_Code;
+        item.PasswordChar = '*';
+        Assert.Equal('*', item.IDTextBox.PasswordChar);
         int changes = 0;
         item.Change += delegate { changes++; };
         item.Value = "first\r\nline";

@@ -35,6 +35,12 @@ public class PageDataViewTests
             Assert.Equal(new[] { "AttatchList", "NextPage", "LastPage", "PrePage", "FirstPage", "GoToPage" }, controler.Calls);
             Assert.Equal(11, controler.Ids()[0]);
 
+            var second = new TestPageControler();
+            view.PageHandle = second;
+            UI.Item(view, "下一页").PerformClick();
+            Assert.Equal(6, controler.Calls.Count);
+            Assert.Equal(11, second.Ids()[0]);
+
             var find = UI.Find<TextBox>(view, "textBox1");
             find.Text = "row14";
             UI.Find<Button>(view, "buttonFind").PerformClick();

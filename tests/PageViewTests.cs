@@ -39,6 +39,13 @@ public class PageViewTests
             Assert.Equal(new[] { "AttatchList", "NextPage", "LastPage", "PrePage", "FirstPage", "GoToPage" },
                 controler.Calls.Take(6));
             Assert.Equal("refurbish", controler.Calls.Last());
+
+            var second = new TestPageControler();
+            view.PageHandle = second;
+            int calls = controler.Calls.Count;
+            UI.Item(view, "buttonNext").PerformClick();
+            Assert.Equal(calls, controler.Calls.Count);
+            Assert.Equal(11, second.Ids()[0]);
         }
     }
 

@@ -51,9 +51,13 @@ namespace IDControls
         [Description("密码字符")]
         public char PasswordChar
         {
-            // Only the field is stored; the new character reaches the text box the next time
-            // UpdateControl rebuilds it.
-            set { _Passwordchar = value; }
+            // The edit and code text boxes take the new character at once, and again each time
+            // UpdateControl rebuilds them.
+            set
+            {
+                _Passwordchar = value;
+                if (controlType == ControlType.ct_Edit || controlType == ControlType.ct_Code) IDTextBox.PasswordChar = value;
+            }
         }
 
         [Description("当控件的数据发生变化时触发的事件")]
@@ -417,6 +421,8 @@ namespace IDControls
                     IDTextBox.PasswordChar=_Passwordchar;
                     IDTextBox.WordWrap=false;
 
+                    // With HaveButton false (as for a memo control) no side button is built.
+                    if (!haveButton) break;
                     buttonExtended=new Button();
                     buttonExtended.Parent=this;
                     this.Controls.Add(buttonExtended);
@@ -447,6 +453,7 @@ namespace IDControls
                 case ControlType.ct_Image:            //图像
                     valueControl = new IDPictureBox();
                     valueControl.Dock=DockStyle.Fill;
+                    if (!haveButton) break;
                     buttonExtended=new Button();
                     buttonExtended.Parent=this;
                     this.Controls.Add(buttonExtended);                    
@@ -459,11 +466,12 @@ namespace IDControls
                     IDTextBox.Multiline=true;
                     IDTextBox.Height=18;
                     IDTextBox.WordWrap=false;
+                    valueControl.GotFocus +=new EventHandler(DoButtonExtended_GotFocus);
+                    if (!haveButton) break;
                     buttonExtended=new Button();
                     buttonExtended.Parent=this;
                     this.Controls.Add(buttonExtended);
                     buttonExtended.MouseDown +=new MouseEventHandler(DoButtonMouseDown);
-                    valueControl.GotFocus +=new EventHandler(DoButtonExtended_GotFocus);
                     buttonExtended.Enter +=new EventHandler(DoButtonEnter);
                     buttonExtended.Click +=new EventHandler(DoButtonClick);
                     break;
@@ -836,6 +844,7 @@ namespace IDControls
                 {
                     components.Dispose();
                 }
+                toolTip.Dispose();
             }
             base.Dispose( disposing );
         }

@@ -36,6 +36,15 @@ namespace IDControls
             }
             set
             {
+                // The buttons stop driving the controller that is replaced.
+                if (pageControler != null)
+                {
+                    this.buttonGo.Click -= new EventHandler(pageControler.GoToPage);
+                    this.buttonFirst.Click -= new EventHandler(pageControler.FirstPage);
+                    this.buttonPre.Click -= new EventHandler(pageControler.PrePage);
+                    this.buttonNext.Click -= new EventHandler(pageControler.NextPage);
+                    this.buttonLast.Click -= new EventHandler(pageControler.LastPage);
+                }
                 pageControler = value;
                 if (pageControler == null) return;
                 this.pageControler.PageNumEdit = this.textBoxPage;

@@ -102,6 +102,16 @@ namespace BRIRARIA.IDControls
             }
             set
             {
+                // The buttons stop driving the controller that is replaced.
+                if (pageControler != null)
+                {
+                    this.Rerush.Click -= new EventHandler(pageControler.refurbish);
+                    this.buttonGo.Click -= new EventHandler(pageControler.GoToPage);
+                    this.buttonFirst.Click -= new EventHandler(pageControler.FirstPage);
+                    this.buttonPre.Click -= new EventHandler(pageControler.PrePage);
+                    this.buttonNext.Click -= new EventHandler(pageControler.NextPage);
+                    this.buttonLast.Click -= new EventHandler(pageControler.LastPage);
+                }
                 pageControler = value;
                 if (pageControler == null) return;
                 InitPageHandle();
@@ -429,7 +439,7 @@ namespace BRIRARIA.IDControls
                     listViewData.Items[i].Checked = !listViewData.Items[i].Checked;
                     // Setting Checked already raises ItemChecked, which records the exception.
                     // This second InPush gives the same result because InPush is idempotent.
-                    if (pageSelect.IsSelectAll)
+                    if (pageSelect != null && pageSelect.IsSelectAll)
                     {
                         long id = (long)listViewData.Items[i].Tag;
                         pageSelect.customSelectDictionary.InPush(id, listViewData.Items[i].Checked);
