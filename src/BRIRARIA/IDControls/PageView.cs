@@ -367,6 +367,8 @@ namespace BRIRARIA.IDControls
         /// </summary>
         private void selectAllPage_Click(object sender, EventArgs e)
         {
+            // Before a page controller is set there is no selection state to toggle.
+            if (pageSelect == null) return;
             // The tooltip is chosen from the state before the toggle, so it describes what the
             // next click will do.
             SelectAllPage.ToolTipText = pageSelect.IsSelectAll ? "查询结果全选" : "取消结果全选";
