@@ -36,7 +36,8 @@ namespace IDControls
             }
             set
             {
-                // The buttons stop driving the controller that is replaced.
+                // The buttons stop driving the controller that is replaced, or that is assigned
+                // again, so each click reaches the current controller once.
                 if (pageControler != null)
                 {
                     this.buttonGo.Click -= new EventHandler(pageControler.GoToPage);
@@ -48,15 +49,10 @@ namespace IDControls
                 pageControler = value;
                 if (pageControler == null) return;
                 this.pageControler.PageNumEdit = this.textBoxPage;
-                this.buttonGo.Click -= new EventHandler(pageControler.GoToPage);
                 this.buttonGo.Click += new EventHandler(pageControler.GoToPage);
-                this.buttonFirst.Click -= new EventHandler(pageControler.FirstPage);
                 this.buttonFirst.Click += new EventHandler(pageControler.FirstPage);
-                this.buttonPre.Click -= new EventHandler(pageControler.PrePage);
                 this.buttonPre.Click += new EventHandler(pageControler.PrePage);
-                this.buttonNext.Click -= new EventHandler(pageControler.NextPage);
                 this.buttonNext.Click += new EventHandler(pageControler.NextPage);
-                this.buttonLast.Click -= new EventHandler(pageControler.LastPage);
                 this.buttonLast.Click += new EventHandler(pageControler.LastPage);
             }
         }
