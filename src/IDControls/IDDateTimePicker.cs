@@ -118,7 +118,7 @@ namespace IDControls
         {
             var dd = new TRACKMOUSEEVENT
                          {
-                             dwFlags = 0x00000001,
+                             dwFlags = TrackMouseEvent.TME_HOVER,
                              hwndTrack = handle,
                              dwHoverTime = hoverTime
                          };

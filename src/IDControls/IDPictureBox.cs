@@ -135,7 +135,7 @@ namespace IDControls
         private bool CustomTrackMouseEvent(IntPtr handle)
         {
             TRACKMOUSEEVENT tme = new TRACKMOUSEEVENT();
-            tme.dwFlags = 0x00000001;  //鼠标mouseHover事件
+            tme.dwFlags = TrackMouseEvent.TME_HOVER;  //鼠标mouseHover事件
             tme.hwndTrack = handle;
             tme.dwHoverTime = this.hoverTime;
             return _TrackMouseEvent(tme);

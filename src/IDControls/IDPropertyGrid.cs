@@ -104,7 +104,7 @@ namespace IDControls
         private bool CustomTrackMouseEvent(IntPtr handle)
         {
             TRACKMOUSEEVENT dd = new TRACKMOUSEEVENT();
-            dd.dwFlags = 0x00000001;//通知WM_MOUSEHOVER消息
+            dd.dwFlags = TrackMouseEvent.TME_HOVER;//通知WM_MOUSEHOVER消息
             dd.hwndTrack = handle;
             dd.dwHoverTime = hoverTime;
             return _TrackMouseEvent(dd);

@@ -200,7 +200,7 @@ namespace IDControls
         {
             TRACKMOUSEEVENT tme = new TRACKMOUSEEVENT();
             // Flag 0x1 requests hover tracking only.
-            tme.dwFlags = 0x00000001;  //鼠标mouseHover事件
+            tme.dwFlags = TrackMouseEvent.TME_HOVER;  //鼠标mouseHover事件
             tme.hwndTrack = handle;
             tme.dwHoverTime = this.hoverTime;
             return _TrackMouseEvent(tme);
