@@ -87,11 +87,11 @@ namespace IDControls
         static extern bool _TrackMouseEvent(TRACKMOUSEEVENT tme);
         private bool CustomTrackMouseEvent(IntPtr handle)
         {
-            TRACKMOUSEEVENT dd = new TRACKMOUSEEVENT();
-            dd.dwFlags = TrackMouseEvent.TME_HOVER;
-            dd.hwndTrack = handle;
-            dd.dwHoverTime = hoverTime;
-            return _TrackMouseEvent(dd);
+            TRACKMOUSEEVENT tme = new TRACKMOUSEEVENT();
+            tme.dwFlags = TrackMouseEvent.TME_HOVER;
+            tme.hwndTrack = handle;
+            tme.dwHoverTime = hoverTime;
+            return _TrackMouseEvent(tme);
         }
 
         protected override void OnMouseMove(MouseEventArgs e)

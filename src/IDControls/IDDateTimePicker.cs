@@ -116,13 +116,13 @@ namespace IDControls
 
         private bool CustomTrackMouseEvent(IntPtr handle)
         {
-            var dd = new TRACKMOUSEEVENT
+            var tme = new TRACKMOUSEEVENT
                          {
                              dwFlags = TrackMouseEvent.TME_HOVER,
                              hwndTrack = handle,
                              dwHoverTime = hoverTime
                          };
-            return _TrackMouseEvent(dd);
+            return _TrackMouseEvent(tme);
         }
 
         /// <summary>

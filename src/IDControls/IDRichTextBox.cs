@@ -104,12 +104,12 @@ namespace IDControls
         static extern bool _TrackMouseEvent(TRACKMOUSEEVENT tme);
         private bool CustomTrackMouseEvent(IntPtr handle)
         {
-            TRACKMOUSEEVENT dd = new TRACKMOUSEEVENT();
-            dd.dwFlags = TrackMouseEvent.TME_HOVER;//通知WM_MOUSEHOVER消息
-            dd.hwndTrack = handle;
-            dd.dwHoverTime =hoverTime;
+            TRACKMOUSEEVENT tme = new TRACKMOUSEEVENT();
+            tme.dwFlags = TrackMouseEvent.TME_HOVER;//通知WM_MOUSEHOVER消息
+            tme.hwndTrack = handle;
+            tme.dwHoverTime =hoverTime;
             
-            return _TrackMouseEvent(dd);
+            return _TrackMouseEvent(tme);
         }
         /// <summary>
         /// Hover tracking ends after each WM_MOUSEHOVER, so it is re-armed on every move.

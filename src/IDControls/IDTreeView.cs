@@ -162,11 +162,11 @@ namespace IDControls
         static extern bool _TrackMouseEvent(TRACKMOUSEEVENT tme);
         private bool CustomTrackMouseEvent(IntPtr handle)
         {
-            TRACKMOUSEEVENT dd = new TRACKMOUSEEVENT();
-            dd.dwFlags = TrackMouseEvent.TME_HOVER;//通知WM_MOUSEHOVER消息
-            dd.hwndTrack = handle;
-            dd.dwHoverTime = hoverTime;
-            return _TrackMouseEvent(dd);
+            TRACKMOUSEEVENT tme = new TRACKMOUSEEVENT();
+            tme.dwFlags = TrackMouseEvent.TME_HOVER;//通知WM_MOUSEHOVER消息
+            tme.hwndTrack = handle;
+            tme.dwHoverTime = hoverTime;
+            return _TrackMouseEvent(tme);
         }
         /// <summary>
         /// Re-arms hover tracking on every move, since it ends after each WM_MOUSEHOVER.
