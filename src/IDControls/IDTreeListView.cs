@@ -241,7 +241,7 @@ namespace IDControls
             int i;
             for (i = 0; i < this.Items.Count; i++)
             {
-                TreeListViewItem tn = (TreeListViewItem)this.Items[i];
+                TreeListViewItem tn = this.Items[i];
                 TreeListViewItem item = LoopAllNodes(tn, objectId);
                 if (item != null)
                     return item;
